@@ -105,6 +105,8 @@ namespace SolutionImporter
                 else
                 {
                     MessageBox.Show(string.Format("Solution folder can not be located at {0}",txtSolutionFolder.Text));
+                    groupCRMServer.Enabled = true;
+                    groupBoxSolutionDetails.Enabled = true;
                 }
             }
         }
@@ -434,10 +436,10 @@ namespace SolutionImporter
         /// <param name="e">the event arguments</param>
         private void btnConnectToCRM_Click(object sender, EventArgs e)
         {
-            btnConnectToCRM.Enabled = false;
-
             if (IsFormValid())
             {
+                btnConnectToCRM.Enabled = false;
+
                 if (!bgWorkerProcess.IsBusy)
                 {
                     //start background process to retrieve CRM organizations
@@ -590,6 +592,7 @@ namespace SolutionImporter
             txtOperationStatus.BackColor = Color.YellowGreen;
             txtOperationStatus.Text += message;
             btnConnectToCRM.Enabled = true;
+            groupCRMServer.Enabled = true;
             groupBoxSolutionDetails.Enabled = true;
             btnExecuteImport.Enabled = true;
             SoundPlayer sound = new SoundPlayer(Resources.notify);
@@ -606,6 +609,7 @@ namespace SolutionImporter
             txtOperationStatus.BackColor = Color.Orange;
             txtOperationStatus.Text += message;
             btnConnectToCRM.Enabled = true;
+            groupCRMServer.Enabled = true;
             SoundPlayer sound = new SoundPlayer(Resources.Windows_Critical_Stop);
             sound.Play();
 
