@@ -320,7 +320,8 @@ namespace SolutionImporter
             {
                 // Instantiate an organization service proxy.
                 _serviceProxy = new OrganizationServiceProxy(organizationEndpoint, null, credentials, deviceCredentials);
-                using (_serviceProxy)
+                //when the customizations are published next, the publish reuses the proxy and disposes it
+                using (checkPublishIndication.Checked ? null : _serviceProxy)
                 {
                     _serviceProxy.ServiceConfiguration.CurrentServiceEndpoint.Behaviors.Add(
                         new ProxyTypesBehavior());

@@ -27,6 +27,7 @@ namespace SolutionImporter
     public abstract class CrmServiceProxy : IDisposable
     {
         protected readonly Uri uri;
+        private bool disposed;
 
         public ServiceConfiguration ServiceConfiguration { get; private set; }
 
@@ -42,10 +43,19 @@ namespace SolutionImporter
         }
 
         /// <summary>
-        /// Nothing to release: the proxy stays usable, as the form publishes through it after the import
+        /// Closes the connection: like the SDK's proxies, this one can't be used after it
         /// </summary>
         public void Dispose()
         {
+            disposed = true;
+        }
+
+        protected void CheckNotDisposed()
+        {
+            if (disposed)
+            {
+                throw new ObjectDisposedException(GetType().FullName);
+            }
         }
     }
 
@@ -61,6 +71,7 @@ namespace SolutionImporter
         /// </summary>
         public DiscoveryResponse Execute(DiscoveryRequest request)
         {
+            CheckNotDisposed();
             string serverFile = Path.Combine(Root, uri.Host + ".txt");
             if (!File.Exists(serverFile))
             {
@@ -90,6 +101,7 @@ namespace SolutionImporter
         /// </summary>
         public OrganizationResponse Execute(OrganizationRequest request)
         {
+            CheckNotDisposed();
             string organizationFolder = Path.Combine(Root, uri.Host, Uri.UnescapeDataString(uri.Segments[1].TrimEnd('/')));
             Directory.CreateDirectory(organizationFolder);
 
