@@ -182,7 +182,7 @@ namespace SolutionImporter
                 }
                 catch (Exception exceptionMessage)
                 {
-                    MessageBox.Show(string.Format("Failed creatring ZIP file(s) at {0}, make sure you have enough privileges to perform the this operation. Error message: {1}", directoryPath,exceptionMessage.Message));
+                    throw new Exception(string.Format("Failed creatring ZIP file(s) at {0}, make sure you have enough privileges to perform the this operation. Error message: {1}\r\n", directoryPath,exceptionMessage.Message));
                 }
             }
 
@@ -516,6 +516,10 @@ namespace SolutionImporter
                         //call import the CRM solution
                         ImportCRMSolution(organizationEndPoint, solutionFilePath);
                     }
+                    else
+                    {
+                        throw new Exception(string.Format("Could not find CRM organization {0}\r\n", selectedCRMOrganization));
+                    }
 
                     if (checkPublishIndication.Checked)
                     {
@@ -562,6 +566,7 @@ namespace SolutionImporter
                         {
                             HandleOperationFailure(string.Format("Coule not find available CRM organizations\r\n"));
                             groupBoxSolutionDetails.Enabled = false;
+                            break;
                         }
                         HandleOperationSuccess(string.Format("CRM Organizations retrieved successfully\r\n")); 
                         break;
