@@ -127,6 +127,7 @@ namespace SolutionImporter
             {
                 MessageBox.Show("Please type solution folder");
                 txtSolutionFolder.Focus();
+                groupCRMServer.Enabled = true;
                 groupBoxSolutionDetails.Enabled = true;
             }
 

@@ -54,6 +54,17 @@ namespace SolutionImporter.Tests
             Assert.True(completed, button + " did not complete");
         }
 
+        // Clicks a button that shows a message box (or the folder dialog), and closes each box it shows
+        private void ClickThroughMessages(string button)
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(open => open != form).ToList().ForEach(open => open.Close());
+                timer.Start();
+                Field<Button>(button).PerformClick();
+            }
+        }
+
         private string Status
         {
             get { return Field<TextBox>("txtOperationStatus").Text; }
@@ -104,6 +115,31 @@ namespace SolutionImporter.Tests
 
             Assert.Contains("Failed retrieving CRM organizatons. Please validate server name", Status);
             Assert.True(Field<Button>("btnConnectToCRM").Enabled);
+        }
+
+        [Fact]
+        public void RetrieveOrganizationsWithAnEmptyPasswordCanBeRetried()
+        {
+            Field<TextBox>("txtCRMPassword").Text = string.Empty;
+
+            ClickThroughMessages("btnConnectToCRM");
+
+            Assert.True(Field<Button>("btnConnectToCRM").Enabled);
+        }
+
+        [Fact]
+        public void ImportSolutionFromAMissingOrEmptyFolderUnlocksTheForm()
+        {
+            RetrieveOrganizations("localhost");
+            foreach (string folder in new[] { Path.Combine(root, "missing"), string.Empty })
+            {
+                Field<TextBox>("txtSolutionFolder").Text = folder;
+
+                ClickThroughMessages("btnExecuteImport");
+
+                Assert.True(Field<GroupBox>("groupCRMServer").Enabled, folder);
+                Assert.True(Field<GroupBox>("groupBoxSolutionDetails").Enabled, folder);
+            }
         }
 
         [Fact]
