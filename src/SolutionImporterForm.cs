@@ -238,8 +238,6 @@ namespace SolutionImporter
                     discoveryProxy.ServiceConfiguration.CurrentServiceEndpoint.Behaviors.Add(
                         new ProxyTypesBehavior());
 
-                    IDiscoveryService servic = (IDiscoveryService)discoveryProxy;
-
                     RetrieveOrganizationsRequest discoveryRequest = new RetrieveOrganizationsRequest
                                                                         {
                                                                             AccessType =
@@ -248,7 +246,7 @@ namespace SolutionImporter
                                                                                 OrganizationRelease.Current
                                                                         };
 
-                    returnedValue = (RetrieveOrganizationsResponse)servic.Execute(discoveryRequest);
+                    returnedValue = (RetrieveOrganizationsResponse)discoveryProxy.Execute(discoveryRequest);
                 }
 
             }
@@ -294,8 +292,7 @@ namespace SolutionImporter
             {
                 if (organizationDetail.FriendlyName == OrganizationName)
                 {
-                    string value = organizationDetail.Endpoints[EndpointType.OrganizationService];
-                    organizationEndPoint = value;
+                    organizationEndPoint = organizationDetail.Endpoints[EndpointType.OrganizationService];
                     break;
                 }
             }
